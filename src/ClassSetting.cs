@@ -1,0 +1,73 @@
+using System.Text;
+using IniParser;
+using System.IO;
+using System.Windows.Forms;
+
+namespace LaunchPiPClient
+{
+    /// <summary>
+    /// Holds the program's folder layout and the parsed INI settings; RobotSetting and Setting stay
+    /// null until loaded.
+    /// </summary>
+    public class ClassSetting
+    {
+        public ClassPath Paths;
+        public IniParser.Model.IniData RobotSetting = null;
+        public IniParser.Model.IniData Setting = null;
+        public ClassSetting()
+        {
+            Paths = new ClassPath(Program.PathMain);
+        }
+        //Загрузка Ini файла
+        public Error LoadSetting()
+        {
+            IniParser.FileIniDataParser fileIniData = new IniParser.FileIniDataParser();
+            try
+            {
+                // An empty file is created first so the read below always has a file to open.
+                if (!File.Exists(Program.cSetting.Paths.FileSetting))
+                {
+                    File.Create(Program.cSetting.Paths.FileSetting).Close();
+                }
+                try
+                {
+                    Setting = fileIniData.ReadFile(Program.cSetting.Paths.FileSetting, Encoding.UTF8);
+                }
+                catch
+                {
+                    // If reading as UTF-8 throws, the same file is read again with the system ANSI
+                    // code page.
+                    Setting = fileIniData.ReadFile(Program.cSetting.Paths.FileSetting, Encoding.Default);
+                }
+            }
+            catch
+            {
+                // Any failure to create or read the file falls back to empty settings, so this
+                // method never reports an error.
+                Setting = new IniParser.Model.IniData();
+
+            }
+            // Applying immediately writes the settings back as UTF-8, so a file read with the
+            // fallback encoding is rewritten in UTF-8.
+            ApplySetting();
+            return new Error(false);
+        }
+        //Сохранение Ini файла в файловую систему
+        public void SaveSetting()
+        {
+            // Save failures are swallowed; callers get no signal that the file was not written.
+            try
+            {
+                IniParser.FileIniDataParser fileIniData = new IniParser.FileIniDataParser();
+                fileIniData.SaveFile(Program.cSetting.Paths.FileSetting, Setting, Encoding.UTF8);
+            }
+            catch
+            {
+            }
+        }
+        internal void ApplySetting()
+        {
+            SaveSetting();
+        }
+    }
+}
