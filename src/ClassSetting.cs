@@ -59,7 +59,7 @@ namespace LaunchPiPClient
             try
             {
                 IniParser.FileIniDataParser fileIniData = new IniParser.FileIniDataParser();
-                fileIniData.SaveFile(Program.cSetting.Paths.FileSetting, Setting, Encoding.UTF8);
+                fileIniData.WriteFile(Program.cSetting.Paths.FileSetting, Setting, Encoding.UTF8);
             }
             catch
             {
