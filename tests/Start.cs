@@ -1,0 +1,28 @@
+using System.IO;
+using Xunit;
+
+// Program's fields are static, so the tests run one at a time.
+[assembly: CollectionBehavior(DisableTestParallelization = true)]
+
+namespace LaunchPiPClient.Tests
+{
+    static class Start
+    {
+        // A new empty folder to stand in for the exe's folder.
+        public static string NewFolder()
+        {
+            string path = Path.Combine(Path.GetTempPath(), Path.GetRandomFileName());
+            Directory.CreateDirectory(path);
+            return path;
+        }
+
+        // Sets Program's fields as Program.Main does.
+        public static void Main(string path)
+        {
+            Program.PathMain = path;
+            Program.cLog = new ClassLog();
+            Program.cSetting = new ClassSetting();
+            Assert.False(Program.cSetting.LoadSetting().YesError);
+        }
+    }
+}
