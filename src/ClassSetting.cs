@@ -31,12 +31,12 @@ namespace LaunchPiPClient
                 }
                 try
                 {
-                    Setting = fileIniData.ReadFile(Program.cSetting.Paths.FileSetting, Encoding.UTF8);
+                    Setting = fileIniData.ReadFile(Program.cSetting.Paths.FileSetting, new UTF8Encoding(false, true));
                 }
                 catch
                 {
-                    // If reading as UTF-8 throws, the same file is read again with the system ANSI
-                    // code page.
+                    // If reading as UTF-8 throws, for example on bytes that are not UTF-8, the same
+                    // file is read again with the system ANSI code page.
                     Setting = fileIniData.ReadFile(Program.cSetting.Paths.FileSetting, Encoding.Default);
                 }
             }
