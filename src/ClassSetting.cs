@@ -1,3 +1,4 @@
+using System;
 using System.Text;
 using IniParser;
 using System.IO;
@@ -40,12 +41,12 @@ namespace LaunchPiPClient
                     Setting = fileIniData.ReadFile(Program.cSetting.Paths.FileSetting, Encoding.Default);
                 }
             }
-            catch
+            catch (Exception ex)
             {
-                // Any failure to create or read the file falls back to empty settings, so this
-                // method never reports an error.
+                // A failure to create or read the file falls back to empty settings and is
+                // reported, and the file is left as it is.
                 Setting = new IniParser.Model.IniData();
-
+                return new Error(ex);
             }
             // Applying immediately writes the settings back as UTF-8, so a file read with the
             // fallback encoding is rewritten in UTF-8.

@@ -40,6 +40,24 @@ namespace LaunchPiPClient.Tests
         }
 
         [Fact]
+        public void StartReportsUnreadableSettingAndKeepsIt()
+        {
+            string path = Start.NewFolder();
+            string file = Path.Combine(path, "Setting", "setting.ini");
+            Directory.CreateDirectory(Path.GetDirectoryName(file));
+            File.WriteAllText(file, "[Общие]\r\nИмя=Значение\r\nстрока без знака\r\n");
+            byte[] before = File.ReadAllBytes(file);
+
+            Program.PathMain = path;
+            Program.cLog = new ClassLog();
+            Program.cSetting = new ClassSetting();
+
+            Assert.True(Program.cSetting.LoadSetting().YesError);
+            Assert.Equal(before, File.ReadAllBytes(file));
+            Assert.True(File.Exists(Path.Combine(path, "Log", "log.txt")));
+        }
+
+        [Fact]
         public void ErrorWithTextIsSetAndLogged()
         {
             string path = Start.NewFolder();
