@@ -50,25 +50,26 @@ namespace LaunchPiPClient
             }
             // Applying immediately writes the settings back as UTF-8, so a file read with the
             // fallback encoding is rewritten in UTF-8.
-            ApplySetting();
-            return new Error(false);
+            return ApplySetting();
         }
         //Сохранение Ini файла в файловую систему
-        public void SaveSetting()
+        public Error SaveSetting()
         {
-            // Save failures are swallowed; callers get no signal that the file was not written.
+            // A save failure is returned as an error.
             try
             {
                 IniParser.FileIniDataParser fileIniData = new IniParser.FileIniDataParser();
                 fileIniData.WriteFile(Program.cSetting.Paths.FileSetting, Setting, Encoding.UTF8);
             }
-            catch
+            catch (Exception ex)
             {
+                return new Error(ex);
             }
+            return new Error(false);
         }
-        internal void ApplySetting()
+        internal Error ApplySetting()
         {
-            SaveSetting();
+            return SaveSetting();
         }
     }
 }
