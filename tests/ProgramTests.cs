@@ -48,11 +48,8 @@ namespace LaunchPiPClient.Tests
             File.WriteAllText(file, "[Общие]\r\nИмя=Значение\r\nстрока без знака\r\n");
             byte[] before = File.ReadAllBytes(file);
 
-            Program.PathMain = path;
-            Program.cLog = new ClassLog();
-            Program.cSetting = new ClassSetting();
+            Start.Main(path, true);
 
-            Assert.True(Program.cSetting.LoadSetting().YesError);
             Assert.Equal(before, File.ReadAllBytes(file));
             Assert.True(File.Exists(Path.Combine(path, "Log", "log.txt")));
         }

@@ -16,13 +16,13 @@ namespace LaunchPiPClient.Tests
             return path;
         }
 
-        // Sets Program's fields as Program.Main does.
-        public static void Main(string path)
+        // Sets Program's fields as Program.Main does, and checks whether loading the settings fails.
+        public static void Main(string path, bool yesError = false)
         {
             Program.PathMain = path;
             Program.cLog = new ClassLog();
             Program.cSetting = new ClassSetting();
-            Assert.False(Program.cSetting.LoadSetting().YesError);
+            Assert.Equal(yesError, Program.cSetting.LoadSetting().YesError);
         }
     }
 }
