@@ -29,7 +29,7 @@ namespace LaunchPiPClient
             Value = _Value;
             Caption = "LaunchPiPClient";
             // An empty message means no error, so new Error("") is neither logged nor flagged.
-            _YesError = Value.Length == 0 ? false : true;
+            _YesError = Value.Length != 0;
             if (YesError) Program.cLog.WriteLog(Caption + ", " + Value);
 
         }
