@@ -118,12 +118,12 @@ namespace LaunchPiPClient
             {
                 string[] s = str.Split('.');
                 // Segments are day.month.year, e.g. "16.10.2020"; anything else maps to
-                // DateTime(0), whose year is 1.
+                // DateTime.MinValue, whose year is 1.
                 return new DateTime(int.Parse(s[2]), int.Parse(s[1]), int.Parse(s[0]));
             }
             catch
             {
-                return new DateTime(0);
+                return DateTime.MinValue;
             }
 
         }
